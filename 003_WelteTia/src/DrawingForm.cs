@@ -668,7 +668,10 @@ namespace WelteTia
 			// nothing.
 			try
 			{
-				OpenFile( imageFileManager.GetFirstImageInfo() );
+				ImageInfo imageInfo = imageFileManager.GetFirstImageInfo();
+				OpenFile( imageInfo );
+				imageFileManager.SetCurrentImage( imageInfo );
+				thumbnailManager.InitializeAllThumbs();
 			}
 			catch ( Exception )
 			{

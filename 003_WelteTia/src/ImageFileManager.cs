@@ -63,7 +63,7 @@ namespace WelteTia
 
 				// ensure that 'default' is first element
 				string defaultFolderName =
-					Settings.ImagesFolder + "\\" + "Default";
+					Path.Combine (Settings.ImagesFolder, "Default");
 				di[0] = new DirectoryInfo (defaultFolderName);
 
 				int j = 1;
@@ -197,8 +197,8 @@ namespace WelteTia
 
 			for (int i = 0; i < Images.Count; ++i)
 			{
-				// Items are matched by reference. When info is the last item or is not in the
-				// list, the loop ends and the first item is returned. With three pictures, index 2
+				// Items are matched by folder and file name. When info is the last item or is not
+				// in the list, the loop ends and the first item is returned. With three pictures, index 2
 				// leads to index 0.
 				if (info == GetImageInfo (i))
 				{	//	next element

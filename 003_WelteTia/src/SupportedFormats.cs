@@ -66,7 +66,7 @@ namespace WelteTia
 				foreach(String item in extensions)
 				{
 					// Duplicates from different encoders are not removed.
-					FormatsList.Add(item);
+					FormatsList.Add(item.ToLower());
 				}
 			}
 		}

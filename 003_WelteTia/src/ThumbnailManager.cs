@@ -36,6 +36,15 @@ namespace WelteTia
         /// </summary>
         static Size selectedSize    = new Size(20,20);
 
+		public ThumbnailManager(DrawingForm drawingForm, ImageFileManager imageFileManager)
+		{
+			this.drawingForm		= drawingForm;
+			this.imageFileManager	= imageFileManager;
+			thumbSize				= new Size(80, 100);
+			Thumbnails				= new PictureBox[thumbCount];
+			ImageInfoes				= new ImageInfo[thumbCount];
+		}
+
 		public void InitializeAllThumbs()
 		{
 			for(int i=0; i<thumbCount; i++)

@@ -51,9 +51,9 @@ namespace WelteTia
 			Stream streamCursor = Utility.LoadStream("WelteTia.Graphic.Cursors." 
 				+ fileName );
 
-			string tempfileName  = Environment.GetFolderPath( 
-				Environment.SpecialFolder.ApplicationData ) + 
-				"\\WelteTia\\" + fileName; 
+			string tempfileName  = Path.Combine( Environment.GetFolderPath( 
+				Environment.SpecialFolder.ApplicationData ), 
+				"WelteTia", fileName ); 
 			
 			FileStream fs		= new FileStream(tempfileName,FileMode.Create);			
 			BinaryWriter w		= new BinaryWriter(fs);
