@@ -213,8 +213,8 @@ namespace WelteTia
 			
 			Size size = SystemInformation.PrimaryMonitorSize;
 			bool change = false;
-			// On screens taller than 768 pixels, the paging buttons move down 100 pixels and the
-			// add/delete buttons move down 150.
+			// On screens taller than 768 pixels, the add/delete buttons move down 150 pixels. The
+			// paging buttons are anchored to the bottom beside the thumbnail strip and stay there.
 			if( size.Height > 768 )
 			{
 				change = true;
@@ -225,10 +225,6 @@ namespace WelteTia
 				BitmapButton button = bitmapButtons[index];
 				if( change )
 				{
-					if( (button == NextImageButton) || (button == PrevImageButton) )
-					{
-						button.Top += 100;
-					}
 					if( (button == AddImagesButton) || (button == DeleteImageButton) )
 					{
 						button.Top += 150;
