@@ -1,0 +1,212 @@
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.Drawing.Printing;
+using System.IO;
+using System.Windows.Forms;
+using Xunit;
+using WelteTia;
+
+namespace WelteTia.Tests
+{
+	/// <summary>The jobs of the drawing program, through DrawingForm as Main creates it.</summary>
+	public class DrawingTests : Fixture
+	{
+		// In the test pictures (30, 120) lies in the large white region, (90, 80) inside the frame.
+		static readonly Point Outside = new Point(30, 120);
+		static readonly Point Inside = new Point(90, 80);
+
+		private DrawingForm Start()
+		{
+			DrawingForm form = new DrawingForm();
+			form.Show();
+			Application.DoEvents();
+			return form;
+		}
+
+		private static void ClickPicture(DrawingForm form, Point imagePoint)
+		{
+			Cursor.Position = form.pictureBox.PointToScreen(imagePoint);
+			Call(form.pictureBox, "OnClick", EventArgs.Empty);
+		}
+
+		private static int Pixel(DrawingForm form, Point point)
+		{
+			return ((Bitmap)form.pictureBox.Image).GetPixel(point.X, point.Y).ToArgb();
+		}
+
+		private static List<PictureBox> Thumbs(DrawingForm form)
+		{
+			List<PictureBox> thumbs = new List<PictureBox>();
+			foreach (Control control in form.Controls)
+				if (control is PictureBox && control != form.pictureBox) thumbs.Add((PictureBox)control);
+			thumbs.Sort((a, b) => a.Left.CompareTo(b.Left));
+			return thumbs;
+		}
+
+		private static ImageFileManager Gallery(DrawingForm form)
+		{
+			return Field<ImageFileManager>(form, "imageFileManager");
+		}
+
+		[Fact]
+		public void StartShowsTheReminderTheFirstPictureMarkedUnregisteredThePaletteAndTheStrip()
+		{
+			SetField(typeof(ImageFileManager), "MessageAlreadyShow", false);
+			Answer(DialogResult.OK);
+
+			DrawingForm form = Start();
+
+			Assert.Contains(Shown, dialog => dialog is ReminderForm);
+			ImageFileManager gallery = Gallery(form);
+			ImageInfo first = gallery.GetFirstImageInfo();
+			Assert.Equal(first, gallery.GetCurrentImage());
+			Bitmap shown = (Bitmap)form.pictureBox.Image;
+			Assert.Equal(new Size(120, 160), shown.Size);
+			bool marked = false;
+			for (int x = 2; x < 58; x++)
+				for (int y = 6; y < 26; y++)
+					marked |= shown.GetPixel(x, y).GetBrightness() < 0.5;
+			Assert.True(marked, "the unregistered text is drawn on the picture");
+			Assert.True(Field<ColoursForm>(form, "coloursForm").Visible);
+			List<PictureBox> thumbs = Thumbs(form);
+			Assert.Equal(3, thumbs.Count);
+			Assert.All(thumbs, thumb => Assert.NotNull(thumb.Image));
+		}
+
+		[Fact]
+		public void AClickFillsTheClickedRegionWithTheCurrentColour()
+		{
+			DrawingForm form = Start();
+			PaletteManager.Instance().CurrentColour = Color.FromArgb(33, 187, 3);
+
+			ClickPicture(form, Outside);
+
+			Assert.Equal(Color.FromArgb(33, 187, 3).ToArgb(), Pixel(form, Outside));
+			Assert.Equal(Color.FromArgb(33, 187, 3).ToArgb(), Pixel(form, new Point(5, 150)));
+			Assert.Equal(Color.White.ToArgb(), Pixel(form, Inside));
+		}
+
+		[Fact]
+		public void UndoTakesBackTheFillsOneByOneAndIsThenDisabled()
+		{
+			DrawingForm form = Start();
+			BitmapButton undo = Field<BitmapButton>(form, "UndoButton");
+			Assert.False(undo.Enabled);
+			Assert.True(ShowsArt(undo.BackgroundImage, "WelteTia.Graphic.Buttons.DisableUndo.res"));
+
+			ClickPicture(form, Outside);
+			PaletteManager.Instance().CurrentColour = Color.FromArgb(5, 86, 233);
+			ClickPicture(form, Inside);
+			Assert.True(undo.Enabled);
+			Assert.True(ShowsArt(undo.BackgroundImage, "WelteTia.Graphic.Buttons.Undo.res"));
+
+			undo.PerformClick();
+			Assert.Equal(Color.White.ToArgb(), Pixel(form, Inside));
+			Assert.Equal(Color.FromArgb(251, 0, 0).ToArgb(), Pixel(form, Outside));
+			Assert.True(undo.Enabled);
+
+			undo.PerformClick();
+			Assert.Equal(Color.White.ToArgb(), Pixel(form, Outside));
+			Assert.False(undo.Enabled);
+			Assert.True(ShowsArt(undo.BackgroundImage, "WelteTia.Graphic.Buttons.DisableUndo.res"));
+		}
+
+		[Fact]
+		public void PagingAndKeysMoveTheStripAndAThumbnailOpensItsPicture()
+		{
+			DrawingForm form = Start();
+			List<PictureBox> thumbs = Thumbs(form);
+			Image[] before = { thumbs[0].Image, thumbs[1].Image, thumbs[2].Image };
+
+			form.NextImageButton.PerformClick();
+			Assert.Same(before[1], thumbs[0].Image);
+			Assert.Same(before[2], thumbs[1].Image);
+
+			Call(form, "OnKeyDown", new KeyEventArgs(Keys.Left));
+			Assert.Same(before[1], thumbs[1].Image);
+			form.PrevImageButton.PerformClick();
+			Assert.Same(before[1], thumbs[2].Image);
+			Call(form, "OnKeyDown", new KeyEventArgs(Keys.Right));
+			Assert.Same(before[1], thumbs[1].Image);
+
+			ImageFileManager gallery = Gallery(form);
+			ImageInfo next = gallery.GetNextFile();
+			Call(thumbs[2], "OnClick", EventArgs.Empty);
+			Assert.Equal(next, gallery.GetCurrentImage());
+		}
+
+		[Fact]
+		public void CleanImageReopensTheUncolouredPicture()
+		{
+			DrawingForm form = Start();
+			ClickPicture(form, Outside);
+			Assert.NotEqual(Color.White.ToArgb(), Pixel(form, Outside));
+
+			Field<BitmapButton>(form, "CleanImageButton").PerformClick();
+
+			Assert.Equal(Color.White.ToArgb(), Pixel(form, Outside));
+		}
+
+		[Fact]
+		public void StoringKeepsTheColouredPictureWhenLeavingItAndShowsItAgain()
+		{
+			DrawingForm form = Start();
+			BitmapButton store = Field<BitmapButton>(form, "StoreButton");
+			Assert.False(form.NeedStoreImages);
+			Assert.True(ShowsArt(store.BackgroundImage, "WelteTia.Graphic.Buttons.DontSave.res"));
+
+			store.PerformClick();
+			Assert.True(form.NeedStoreImages);
+			Assert.True(ShowsArt(store.BackgroundImage, "WelteTia.Graphic.Buttons.Save.res"));
+			ImageInfo coloured = Gallery(form).GetCurrentImage();
+			ClickPicture(form, Outside);
+
+			List<PictureBox> thumbs = Thumbs(form);
+			Call(thumbs[2], "OnClick", EventArgs.Empty);
+			Assert.True(File.Exists(coloured.GetStoredFullFileName()));
+			Assert.Equal(Color.White.ToArgb(), Pixel(form, Outside));
+
+			Call(thumbs[1], "OnClick", EventArgs.Empty);
+			Assert.Equal(coloured, Gallery(form).GetCurrentImage());
+			Assert.Equal(Color.FromArgb(251, 0, 0).ToArgb(), Pixel(form, Outside));
+		}
+
+		[Fact]
+		public void PrintingStretchesThePictureToThePageMargins()
+		{
+			DrawingForm form = Start();
+			ClickPicture(form, Outside);
+			Bitmap page = new Bitmap(400, 500);
+			Graphics graphics = Graphics.FromImage(page);
+			graphics.Clear(Color.Gray);
+			Rectangle margins = new Rectangle(50, 50, 300, 400);
+
+			Call(form, "pd_PrintPage", null, new PrintPageEventArgs(graphics, margins, new Rectangle(0, 0, 400, 500), new PageSettings()));
+
+			Assert.Equal(Color.Gray.ToArgb(), page.GetPixel(40, 40).ToArgb());
+			// (30, 120) of the 120x160 picture lands at 50 + 30 * 300 / 120, 50 + 120 * 400 / 160.
+			Assert.Equal(Color.FromArgb(251, 0, 0).ToArgb(), page.GetPixel(125, 350).ToArgb());
+			// The frame's inside, (90, 80), lands at (275, 250) and stays white.
+			Assert.Equal(Color.White.ToArgb(), page.GetPixel(275, 250).ToArgb());
+		}
+
+		[Fact]
+		public void CloseSavesTheStoreSettingAndTheColouredPicture()
+		{
+			DrawingForm form = Start();
+			ColoursForm palette = Field<ColoursForm>(form, "coloursForm");
+			Field<BitmapButton>(form, "StoreButton").PerformClick();
+			ImageInfo current = Gallery(form).GetCurrentImage();
+			ClickPicture(form, Outside);
+
+			Field<BitmapButton>(form, "CloseButton").PerformClick();
+
+			Assert.True(form.IsDisposed);
+			Assert.True(palette.IsDisposed);
+			Assert.Equal("True", AppSettings.GetValue("NeedStoreImages"));
+			Bitmap stored = new Bitmap(current.GetStoredFullFileName());
+			Assert.Equal(Color.FromArgb(251, 0, 0).ToArgb(), stored.GetPixel(Outside.X, Outside.Y).ToArgb());
+		}
+	}
+}
