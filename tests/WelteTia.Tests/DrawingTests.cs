@@ -208,5 +208,73 @@ namespace WelteTia.Tests
 			Bitmap stored = new Bitmap(current.GetStoredFullFileName());
 			Assert.Equal(Color.FromArgb(251, 0, 0).ToArgb(), stored.GetPixel(Outside.X, Outside.Y).ToArgb());
 		}
+
+		[Fact]
+		public void AddedImagesAreCopiedToTheUserFolderAndTheGalleryReopens()
+		{
+			string picked = AddPicture("Elsewhere", "new.png");
+			DrawingForm form = Start();
+			ChosenFile = picked;
+			Answer(DialogResult.OK);
+
+			Field<BitmapButton>(form, "AddImagesButton").PerformClick();
+
+			Assert.True(File.Exists(Path.Combine(Settings.UserImagesFolder, "new.png")));
+			Assert.Contains(Utility.LoadString("FilesWasAdded"), Messages);
+			ImageFileManager gallery = Gallery(form);
+			Assert.Equal(new ImageInfo("User", "new.png"), gallery.GetPreviousFile(gallery.GetFirstImageInfo()));
+		}
+
+		[Fact]
+		public void DeleteRemovesTheCurrentPictureAndOpensTheFirst()
+		{
+			DrawingForm form = Start();
+			ImageFileManager gallery = Gallery(form);
+			ImageInfo second = gallery.GetNextFile();
+			Call(Thumbs(form)[2], "OnClick", EventArgs.Empty);
+			Answer(DialogResult.Yes);
+
+			Field<BitmapButton>(form, "DeleteImageButton").PerformClick();
+
+			Assert.False(File.Exists(second.GetFullFileName()));
+			ImageInfo first = gallery.GetCurrentImage();
+			Assert.NotEqual(second, first);
+			Assert.Equal(first, gallery.GetPreviousFile(gallery.GetNextFile(first)));
+			Assert.DoesNotContain(Thumbs(form), thumb => thumb.Image == null);
+			Assert.Equal(2, new DirectoryInfo(Path.Combine(Settings.ImagesFolder, "Default")).GetFiles().Length);
+		}
+
+		[Fact]
+		public void TheLastRemainingPictureIsNotDeleted()
+		{
+			File.Delete(Path.Combine(Settings.ImagesFolder, "Default", "b.png"));
+			File.Delete(Path.Combine(Settings.ImagesFolder, "Default", "c.png"));
+			DrawingForm form = Start();
+			Answer(DialogResult.Yes);
+
+			Field<BitmapButton>(form, "DeleteImageButton").PerformClick();
+
+			Assert.Contains(Utility.LoadString("AttempRemoveLastImage"), Messages);
+			Assert.True(File.Exists(Path.Combine(Settings.ImagesFolder, "Default", "a.png")));
+		}
+
+		[Fact]
+		public void TheWindowsMoveWhenDraggedWithTheLeftButton()
+		{
+			DrawingForm form = Start();
+			ColoursForm palette = Field<ColoursForm>(form, "coloursForm");
+			Point start = palette.Location;
+
+			Call(palette, "OnMouseMove", new MouseEventArgs(MouseButtons.Left, 0, 10, 10, 0));
+			Call(palette, "OnMouseMove", new MouseEventArgs(MouseButtons.Left, 0, 40, 30, 0));
+			Assert.Equal(new Point(start.X + 30, start.Y + 20), palette.Location);
+			Call(palette, "OnMouseMove", new MouseEventArgs(MouseButtons.None, 0, 60, 60, 0));
+			Assert.Equal(new Point(start.X + 30, start.Y + 20), palette.Location);
+
+			Call(form, "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, 5, 5, 0));
+			Assert.Same(Utility.CreateCursor("Dragging.res"), form.Cursor);
+			Call(form, "OnMouseUp", new MouseEventArgs(MouseButtons.Left, 1, 5, 5, 0));
+			Assert.Same(Utility.CreateCursor("CanDrag.res"), form.Cursor);
+		}
 	}
 }

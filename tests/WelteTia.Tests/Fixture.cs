@@ -83,12 +83,34 @@ namespace WelteTia.Tests
 				{
 					if (!form.Modal || form.DialogResult == result) continue;
 					Shown.Add(form);
-					foreach (Control control in form.Controls)
-						if (control is Label) Messages.Add(control.Text);
-					form.DialogResult = result;
+					FieldInfo text = form.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic);
+					if (text != null) Messages.Add((string)text.GetValue(form));
+					if (!FillFileDialog(form)) form.DialogResult = result;
 				}
 			};
 			answerer.Start();
+		}
+
+		/// <summary>The files that Mono's file dialog, when it opens, is given and opens.</summary>
+		protected string ChosenFile;
+
+		private bool FillFileDialog(Control form)
+		{
+			ComboBox name = null;
+			Button open = null;
+			Stack<Control> controls = new Stack<Control>();
+			controls.Push(form);
+			while (controls.Count > 0)
+			{
+				Control control = controls.Pop();
+				if (control is ComboBox && ((ComboBox)control).DropDownStyle == ComboBoxStyle.DropDown) name = (ComboBox)control;
+				if (control is Button && control.Text.Contains("Open")) open = (Button)control;
+				foreach (Control child in control.Controls) controls.Push(child);
+			}
+			if (name == null || open == null || ChosenFile == null) return false;
+			name.Text = ChosenFile;
+			open.PerformClick();
+			return true;
 		}
 
 		protected static object Call(object target, string method, params object[] args)
