@@ -198,8 +198,8 @@ namespace WelteTia
 			for (int i = 0; i < Images.Count; ++i)
 			{
 				// Items are matched by folder and file name. When info is the last item or is not
-				// in the list, the loop ends and the first item is returned. With three pictures, index 2
-				// leads to index 0.
+				// in the list, the loop ends and the first item is returned. With three pictures,
+				// index 2 leads to index 0.
 				if (info == GetImageInfo (i))
 				{	//	next element
 					if (i + 1 != Images.Count)

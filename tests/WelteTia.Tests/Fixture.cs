@@ -91,7 +91,7 @@ namespace WelteTia.Tests
 			answerer.Start();
 		}
 
-		/// <summary>The files that Mono's file dialog, when it opens, is given and opens.</summary>
+		/// <summary>The path typed into Mono's file dialog when it opens, which then opens it.</summary>
 		protected string ChosenFile;
 
 		private bool FillFileDialog(Control form)
