@@ -75,6 +75,8 @@ namespace WelteTia
 			ShowStartDate = DateTime.Now;
 			
 			base.Show();
+			// Nothing pumps messages until Close has waited, so the splash is painted here.
+			Application.DoEvents();
 		}
 
 		/// <summary>
