@@ -27,6 +27,8 @@ namespace WelteTia.Tests
 		protected Fixture()
 		{
 			Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", Path.Combine(Root, "config"));
+			// Both programs open their settings first, which makes the WelteTia data folder.
+			new ApplicationSettings("WelteTia");
 			Settings.ImagesFolder = Path.Combine(Root, "Images");
 			AddPicture("Default", "a.png");
 			AddPicture("Default", "b.png");
