@@ -24,11 +24,7 @@ namespace TordaZa.Drawing
 
 		public static Image Fill(Image image, int x, int y, Color color)
 		{
-			Bitmap bitmap = new Bitmap(image.Width, image.Height, PixelFormat.Format32bppArgb);
-			using (Graphics graphics = Graphics.FromImage(bitmap))
-			{
-				graphics.DrawImage(image, 0, 0, image.Width, image.Height);
-			}
+			Bitmap bitmap = new Bitmap(image);
 			if (x < 0 || y < 0 || x >= bitmap.Width || y >= bitmap.Height)
 			{
 				return bitmap;

@@ -5,8 +5,6 @@
  * standard X cursor created on its own display connection, which stays open so the cursor lives.
  */
 #include <stdio.h>
-#include <stdlib.h>
-#include <wchar.h>
 #include <X11/Xlib.h>
 #include <X11/cursorfont.h>
 
