@@ -31,6 +31,9 @@ namespace WelteTia
 			// Required for Windows Form Designer support
 			//
 			InitializeComponent();
+			// Never takes the focus, so that the arrow keys reach the form and do not move the
+			// focus from one button to the next.
+			SetStyle(ControlStyles.Selectable, false);
 		}
 		
 		/// <summary>

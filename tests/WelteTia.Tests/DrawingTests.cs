@@ -30,6 +30,18 @@ namespace WelteTia.Tests
 			Call(form.pictureBox, "OnClick", EventArgs.Empty);
 		}
 
+		/// <summary>
+		/// Delivers a key as the message loop does: to the control that has the focus, first
+		/// through its key pre-processing, then, unless that took it, to its window procedure.
+		/// </summary>
+		private static void PressKey(DrawingForm form, Keys key)
+		{
+			Control focused = form.ActiveControl ?? form;
+			Message message = Message.Create(focused.Handle, 0x100 /* WM_KEYDOWN */, (IntPtr)key, IntPtr.Zero);
+			if (focused.PreProcessControlMessage(ref message) != PreProcessControlState.MessageProcessed)
+				Call(focused, "WndProc", message);
+		}
+
 		private static int Pixel(DrawingForm form, Point point)
 		{
 			return ((Bitmap)form.pictureBox.Image).GetPixel(point.X, point.Y).ToArgb();
@@ -101,12 +113,12 @@ namespace WelteTia.Tests
 			Assert.True(undo.Enabled);
 			Assert.True(ShowsArt(undo.BackgroundImage, "WelteTia.Graphic.Buttons.Undo.res"));
 
-			undo.PerformClick();
+			Call(undo, "OnClick", EventArgs.Empty);
 			Assert.Equal(Color.White.ToArgb(), Pixel(form, Inside));
 			Assert.Equal(Color.FromArgb(251, 0, 0).ToArgb(), Pixel(form, Outside));
 			Assert.True(undo.Enabled);
 
-			undo.PerformClick();
+			Call(undo, "OnClick", EventArgs.Empty);
 			Assert.Equal(Color.White.ToArgb(), Pixel(form, Outside));
 			Assert.False(undo.Enabled);
 			Assert.True(ShowsArt(undo.BackgroundImage, "WelteTia.Graphic.Buttons.DisableUndo.res"));
@@ -119,15 +131,15 @@ namespace WelteTia.Tests
 			List<PictureBox> thumbs = Thumbs(form);
 			Image[] before = { thumbs[0].Image, thumbs[1].Image, thumbs[2].Image };
 
-			form.NextImageButton.PerformClick();
+			Call(form.NextImageButton, "OnClick", EventArgs.Empty);
 			Assert.Same(before[1], thumbs[0].Image);
 			Assert.Same(before[2], thumbs[1].Image);
 
-			Call(form, "OnKeyDown", new KeyEventArgs(Keys.Left));
+			PressKey(form, Keys.Left);
 			Assert.Same(before[1], thumbs[1].Image);
-			form.PrevImageButton.PerformClick();
+			Call(form.PrevImageButton, "OnClick", EventArgs.Empty);
 			Assert.Same(before[1], thumbs[2].Image);
-			Call(form, "OnKeyDown", new KeyEventArgs(Keys.Right));
+			PressKey(form, Keys.Right);
 			Assert.Same(before[1], thumbs[1].Image);
 
 			ImageFileManager gallery = Gallery(form);
@@ -143,7 +155,7 @@ namespace WelteTia.Tests
 			ClickPicture(form, Outside);
 			Assert.NotEqual(Color.White.ToArgb(), Pixel(form, Outside));
 
-			Field<BitmapButton>(form, "CleanImageButton").PerformClick();
+			Call(Field<BitmapButton>(form, "CleanImageButton"), "OnClick", EventArgs.Empty);
 
 			Assert.Equal(Color.White.ToArgb(), Pixel(form, Outside));
 		}
@@ -156,7 +168,7 @@ namespace WelteTia.Tests
 			Assert.False(form.NeedStoreImages);
 			Assert.True(ShowsArt(store.BackgroundImage, "WelteTia.Graphic.Buttons.DontSave.res"));
 
-			store.PerformClick();
+			Call(store, "OnClick", EventArgs.Empty);
 			Assert.True(form.NeedStoreImages);
 			Assert.True(ShowsArt(store.BackgroundImage, "WelteTia.Graphic.Buttons.Save.res"));
 			ImageInfo coloured = Gallery(form).GetCurrentImage();
@@ -196,11 +208,11 @@ namespace WelteTia.Tests
 		{
 			DrawingForm form = Start();
 			ColoursForm palette = Field<ColoursForm>(form, "coloursForm");
-			Field<BitmapButton>(form, "StoreButton").PerformClick();
+			Call(Field<BitmapButton>(form, "StoreButton"), "OnClick", EventArgs.Empty);
 			ImageInfo current = Gallery(form).GetCurrentImage();
 			ClickPicture(form, Outside);
 
-			Field<BitmapButton>(form, "CloseButton").PerformClick();
+			Call(Field<BitmapButton>(form, "CloseButton"), "OnClick", EventArgs.Empty);
 
 			Assert.True(form.IsDisposed);
 			Assert.True(palette.IsDisposed);
@@ -217,7 +229,7 @@ namespace WelteTia.Tests
 			ChosenFile = picked;
 			Answer(DialogResult.OK);
 
-			Field<BitmapButton>(form, "AddImagesButton").PerformClick();
+			Call(Field<BitmapButton>(form, "AddImagesButton"), "OnClick", EventArgs.Empty);
 
 			Assert.True(File.Exists(Path.Combine(Settings.UserImagesFolder, "new.png")));
 			Assert.Contains(Utility.LoadString("FilesWasAdded"), Messages);
@@ -234,7 +246,7 @@ namespace WelteTia.Tests
 			Call(Thumbs(form)[2], "OnClick", EventArgs.Empty);
 			Answer(DialogResult.Yes);
 
-			Field<BitmapButton>(form, "DeleteImageButton").PerformClick();
+			Call(Field<BitmapButton>(form, "DeleteImageButton"), "OnClick", EventArgs.Empty);
 
 			Assert.False(File.Exists(second.GetFullFileName()));
 			ImageInfo first = gallery.GetCurrentImage();
@@ -252,7 +264,7 @@ namespace WelteTia.Tests
 			DrawingForm form = Start();
 			Answer(DialogResult.Yes);
 
-			Field<BitmapButton>(form, "DeleteImageButton").PerformClick();
+			Call(Field<BitmapButton>(form, "DeleteImageButton"), "OnClick", EventArgs.Empty);
 
 			Assert.Contains(Utility.LoadString("AttempRemoveLastImage"), Messages);
 			Assert.True(File.Exists(Path.Combine(Settings.ImagesFolder, "Default", "a.png")));
