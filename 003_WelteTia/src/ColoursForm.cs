@@ -142,6 +142,8 @@ namespace WelteTia
 				// Only a pixel that differs from the mask colour counts as a hit, so the order of
 				// enumeration decides between masks that overlap.
 				Color onMouseMoveColor = src.GetPixel(X, Y);
+				// Only the bitmap is released; its stream stays cached by LoadStream for the next call.
+				src.Dispose();
 				
 				// 只有彩色才会进入 HighLight 模式，透明的不会有任何表示
  				if (onMouseMoveColor != PaletteManager.Instance().MaskColour)
@@ -158,6 +160,7 @@ namespace WelteTia
 		{
 			if(DefaultImageLoaded != true)
 			{
+				this.BackgroundImage.Dispose();
 				this.BackgroundImage = new Bitmap(Utility.LoadStream("WelteTia.Graphic.Palette.Palette" + GetFileExtension()));
 				// The cursor depends on the drag state, so leaving the palette while the button is
 				// held keeps the dragging cursor.
@@ -178,6 +181,7 @@ namespace WelteTia
 			// restored.
 			if (ColourName.Length >= 1)
 			{
+				this.BackgroundImage.Dispose();
 				this.BackgroundImage = new Bitmap(Utility.LoadStream(GetPalettePath() + ColourName + ".Palette_OnMouseMove_" + ColourName + GetFileExtension()));
 				this.Cursor = CursorManager.LoadBrushCursor();
 				DefaultImageLoaded = false;
@@ -192,6 +196,7 @@ namespace WelteTia
 		{
 			if (ColourName.Length >= 1)
 			{
+				this.BackgroundImage.Dispose();
 				this.BackgroundImage = new Bitmap(Utility.LoadStream(GetPalettePath() + ColourName + ".Palette_OnMouseDown_" + ColourName + GetFileExtension()));
 				DefaultImageLoaded = false;
 				// Only a press on a colour changes the painting colour; a press elsewhere leaves

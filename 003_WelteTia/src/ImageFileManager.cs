@@ -70,9 +70,10 @@ namespace WelteTia
 				
 				for (int i = 0; i < limit; ++i)
 				{
-					// Default is skipped here because it already sits in slot 0; j is not advanced
-					// for it, so the other folders follow from slot 1.
-					if (dirs[i].FullName != defaultFolderName)
+					// Default is skipped here because it already sits in slot 0, and a User folder
+					// because the user folder comes last; j is not advanced for them, so the other
+					// folders follow from slot 1.
+					if (dirs[i].FullName != defaultFolderName && dirs[i].Name != "User")
 					{
 						di[j] = dirs[i];
 					}
@@ -83,10 +84,11 @@ namespace WelteTia
 					++j;
 				}
 
-				// The last slot is then set to the user folder, so user pictures are gathered
-				// last.
-				di[limit] = new DirectoryInfo (
+				// The next slot, the last one kept, is then set to the user folder, so user
+				// pictures are gathered last.
+				di[j] = new DirectoryInfo (
 					Settings.UserImagesFolder);
+				Array.Resize (ref di, j + 1);
 
 				foreach (DirectoryInfo di1 in di)
 				{
@@ -157,16 +159,17 @@ namespace WelteTia
 				if (! Directory.Exists (folderName))
 					Directory.CreateDirectory (folderName);
 
-				// FileMode.Create overwrites earlier saved work. Any failure is swallowed after
-				// the stream is closed.
+				// FileMode.Create overwrites earlier saved work. A failure is shown to the user
+				// after the stream is closed.
 				fs = new FileStream (fileName, FileMode.Create);
 				fs.Write(buffer, 0, buffer.GetLength(0));
 				fs.Close ();
 			}
-			catch (System.Exception )
+			catch (System.Exception e)
 			{
 				if (fs != null)
 					fs.Close ();
+				MessageBox.Show (e.Message, "", MessageBoxButtons.OK, MessageBoxIcon.Error);
 			}
 		}
 	
@@ -352,19 +355,20 @@ namespace WelteTia
 				// A stored coloured copy is preferred; without one, the original file is loaded.
 				if (File.Exists (storedFile))
 				{
-					CurrentImage = new Bitmap 
-						( Utility.ImageFromFile( imageInfo.GetStoredFullFileName()));
+					using (Image source = Utility.ImageFromFile( imageInfo.GetStoredFullFileName()))
+						CurrentImage = new Bitmap (source);
 				}
 				else
 				{
-					CurrentImage = new Bitmap 
-						( Utility.ImageFromFile( imageInfo.GetFullFileName()));
+					using (Image source = Utility.ImageFromFile( imageInfo.GetFullFileName()))
+						CurrentImage = new Bitmap (source);
 				}
 			}
 			else
 			{
 				string fullFileName = imageInfo.GetFullFileName();
-				CurrentImage = new Bitmap(Utility.ImageFromFile(fullFileName));
+				using (Image source = Utility.ImageFromFile(fullFileName))
+					CurrentImage = new Bitmap(source);
 			}
 
 			// Pixels of exactly this colour become transparent in the returned bitmap.

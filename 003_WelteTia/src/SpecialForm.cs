@@ -41,10 +41,10 @@ namespace WelteTia
 			ClientSize = new Size(bitmap.Size.Width,bitmap.Size.Height);
 
 			Size fSize = SystemInformation.VirtualScreen.Size;
-			// Subtracting the client size leaves the top-left point; a 1920 by 1080 screen and a
-			// 200 by 150 bitmap give 1720, 930.
+			// Subtracting the client size and adding the virtual screen's origin leaves the top-left
+			// point; a 1920 by 1080 screen at 0, 0 and a 200 by 150 bitmap give 1720, 930.
 			fSize -= ClientSize;
-			Location = new Point(fSize);
+			Location = SystemInformation.VirtualScreen.Location + fSize;
 
 			BitmapRegion.BitmapRegion.CreateControlRegion(this,bitmap);
 		}

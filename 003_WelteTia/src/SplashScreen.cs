@@ -87,11 +87,10 @@ namespace WelteTia
 		{
 			DateTime currentDate = DateTime.Now;
 			TimeSpan timeSpan = currentDate - ShowStartDate;
-			if(timeSpan.Seconds < ShowingSecond)
+			if(timeSpan.TotalSeconds < ShowingSecond)
 			{
-				// Example: with a minimum of 3 and Show 1.4 s earlier, Seconds is 1, so the thread
-				// sleeps 2000 ms.
-				System.Threading.Thread.Sleep(1000*(ShowingSecond - timeSpan.Seconds));
+				// Example: with a minimum of 3 and Show 1.4 s earlier, the thread sleeps 1600 ms.
+				System.Threading.Thread.Sleep((int)(1000*(ShowingSecond - timeSpan.TotalSeconds)));
 			}
 			
 			base.Close();

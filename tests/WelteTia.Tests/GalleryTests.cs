@@ -31,7 +31,10 @@ namespace WelteTia.Tests
 		public void GathersDefaultFirstThenOtherFoldersThenTheUserFolder()
 		{
 			AddPicture("Animals", "d.png");
-			AddPicture("User", "e.png");
+			string mine = AddPicture("User", "e.png");
+			// A User folder among the Images folders is the user folder's place, not one more category.
+			Directory.CreateDirectory(Path.Combine(Settings.ImagesFolder, "User"));
+			File.Copy(mine, Path.Combine(Settings.ImagesFolder, "User", "e.png"));
 
 			ImageFileManager manager = NewManager();
 			List<string> names = Walk(manager, manager.GetFirstImageInfo());
@@ -82,6 +85,13 @@ namespace WelteTia.Tests
 			Assert.True(File.Exists(first.GetStoredFullFileName()));
 			Assert.Equal(System.Drawing.Color.Red.ToArgb(), ((System.Drawing.Bitmap)manager.LoadImageFromFile(false, first)).GetPixel(10, 10).ToArgb());
 			Assert.Equal(System.Drawing.Color.White.ToArgb(), ((System.Drawing.Bitmap)manager.LoadImageFromFile(true, first)).GetPixel(10, 10).ToArgb());
+
+			ImageInfo second = manager.GetNextFile(first);
+			manager.SetCurrentImage(second);
+			Directory.CreateDirectory(second.GetStoredFullFileName());
+			Answer(System.Windows.Forms.DialogResult.OK);
+			manager.StoreImage(coloured);
+			Assert.Contains(Messages, message => message.Contains(second.GetStoredFullFileName()));
 		}
 
 		[Fact]

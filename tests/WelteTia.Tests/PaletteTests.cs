@@ -24,9 +24,11 @@ namespace WelteTia.Tests
 			ColoursForm palette = new ColoursForm();
 			palette.Show();
 			Point red = Swatch("Red");
+			Image plain = palette.BackgroundImage;
 
 			Call(palette, "OnMouseMove", new MouseEventArgs(MouseButtons.None, 0, red.X, red.Y, 0));
 			Assert.True(ShowsArt(palette.BackgroundImage, "WelteTia.Graphic.Palette.Red.Palette_OnMouseMove_Red.res"));
+			Assert.Throws<System.ArgumentException>(() => plain.Width);
 			Assert.Same(Utility.CreateCursor("Brush.res"), palette.Cursor);
 
 			PaletteManager.Instance().CurrentColour = Color.Empty;

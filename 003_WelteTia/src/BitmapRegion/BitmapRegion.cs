@@ -42,6 +42,7 @@ namespace BitmapRegion
 				//设定不规则窗体区域
 				GraphicsPath graphicsPath = CalculateControlGraphicsPath(bitmap);
 				((Form)control).Region = new Region(graphicsPath);
+				graphicsPath.Dispose();
 			}
 			else if (control is Button)
 			{
@@ -50,6 +51,7 @@ namespace BitmapRegion
 				//设定不规则窗体区域
 				GraphicsPath graphicsPath = CalculateControlGraphicsPath(bitmap);
 				((Button)control).Region = new Region(graphicsPath);
+				graphicsPath.Dispose();
 			}
 		}
 		/// <summary>
