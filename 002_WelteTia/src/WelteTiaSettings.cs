@@ -833,7 +833,7 @@ namespace WelteTia
 		private void StartWelteTia_Click(object sender, System.EventArgs e)
 		{
 			const string executable     = "WelteTia.exe";
-			string       welteTiaPath    = System.Environment.CurrentDirectory;
+			string       welteTiaPath    = Application.StartupPath;
 			string       welteTiaFile    = welteTiaPath + "/" + executable;
 
 			try
@@ -892,9 +892,11 @@ namespace WelteTia
 					System.IO.Directory.CreateDirectory(path);
 				}
 			}
-			catch(System.Exception)
+			catch(System.Exception ex)
 			{
-				// Failures are ignored; the user is not notified either way.
+				// The error is shown and the boxes stay ticked, so the removal can be tried again.
+				MessageBox.Show(ex.Message, Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
+				return;
 			}
 
 			RemoveUserImages.Checked = false;

@@ -90,8 +90,17 @@ namespace WelteTia.Tests
 			Assert.True(File.Exists(user));
 			Assert.False(coloured.Checked);
 			Assert.False(remove.Enabled);
+
+			string storedFolder = Settings.StoredImagesFolder;
+			Directory.Delete(storedFolder, true);
+			File.WriteAllText(storedFolder, "");
+			coloured.Checked = true;
+			remove.PerformClick();
+			Assert.Contains(Messages, message => message.Contains(storedFolder));
+			Assert.True(coloured.Checked);
 		}
 
+		/// <summary>WelteTia.exe is looked for beside the program, here the test host, which lacks it.</summary>
 		[Fact]
 		public void StartingWelteTiaWhereItIsMissingShowsTheErrorWithThePath()
 		{
@@ -104,7 +113,7 @@ namespace WelteTia.Tests
 
 				Field<Button>(form, "StartWelteTia").PerformClick();
 
-				Assert.Contains(Messages, message => message.Contains(Path.Combine(Path.GetTempPath(), "WelteTia.exe")));
+				Assert.Contains(Messages, message => message.Contains(Path.Combine(Application.StartupPath, "WelteTia.exe")));
 				Assert.False(form.IsDisposed);
 			}
 			finally
