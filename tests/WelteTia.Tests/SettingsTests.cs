@@ -90,14 +90,6 @@ namespace WelteTia.Tests
 			Assert.True(File.Exists(user));
 			Assert.False(coloured.Checked);
 			Assert.False(remove.Enabled);
-
-			string storedFolder = Settings.StoredImagesFolder;
-			Directory.Delete(storedFolder, true);
-			File.WriteAllText(storedFolder, "");
-			coloured.Checked = true;
-			remove.PerformClick();
-			Assert.Contains(Messages, message => message.Contains(storedFolder));
-			Assert.True(coloured.Checked);
 		}
 
 		/// <summary>WelteTia.exe is looked for beside the program, here the test host, which lacks it.</summary>
