@@ -111,10 +111,10 @@ namespace WelteTia
 		/// The UI culture is set before CreateForm so that the form's resources load in that
 		/// culture.
 		/// </summary>
-		public DrawingForm(CultureInfo сultureInfo)
+		public DrawingForm(CultureInfo cultureInfo)
 		{
 			// set culture
-			Thread.CurrentThread.CurrentUICulture = сultureInfo;
+			Thread.CurrentThread.CurrentUICulture = cultureInfo;
 
 			CreateForm();
 		}
