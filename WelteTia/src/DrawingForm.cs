@@ -600,17 +600,17 @@ namespace WelteTia
 			// set wait mouse cursor
 			this.Cursor = CursorManager.LoadWaitCursor();
 
-			// needStore is false only for a normal open while storing is on. Restoring the clean
-			// picture always passes true.
-			bool needStore = true;
+			// loadOrigin is false only for a normal open while storing is on, which prefers the
+			// stored copy. Restoring the clean picture always passes true.
+			bool loadOrigin = true;
 			
-			// do we need to store image
+			// do we need the stored image
 			if ( NeedStoreImages && !OpenOrigin )
 			{
-				needStore = false;
+				loadOrigin = false;
 			}
 
-			Image image = imageFileManager.LoadImageFromFile( needStore, imageInfo, false );
+			Image image = imageFileManager.LoadImageFromFile( loadOrigin, imageInfo, false );
 			
 			SetupPictureBox( image );
 

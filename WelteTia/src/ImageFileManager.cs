@@ -262,7 +262,7 @@ namespace WelteTia
 
 		public void AddToUserGallery (string FileName)
 		{
-			ImageInfo di = new ImageInfo ("User", FileName);
+			ImageInfo imageInfo = new ImageInfo ("User", FileName);
 			
 			FileInfo fi = new FileInfo (FileName);
 
@@ -271,7 +271,7 @@ namespace WelteTia
 				Directory.CreateDirectory (folderName);
 
 			//	copy given file here
-			fi.CopyTo (di.GetFullFileName(), true);
+			fi.CopyTo (imageInfo.GetFullFileName(), true);
 		}
 
 		public void DeleteFromGallery (string FileName)
@@ -345,9 +345,7 @@ namespace WelteTia
 				return null;
 			}
 			
-			// This local Bitmap hides the field of the same name; only SetCurrentImage changes the
-			// field.
-			Bitmap CurrentImage;
+			Bitmap bitmap;
 			if (! OpenOrigin)
 			{
 				//	load first from stored & then try from origin
@@ -356,28 +354,28 @@ namespace WelteTia
 				if (File.Exists (storedFile))
 				{
 					using (Image source = Utility.ImageFromFile( imageInfo.GetStoredFullFileName()))
-						CurrentImage = new Bitmap (source);
+						bitmap = new Bitmap (source);
 				}
 				else
 				{
 					using (Image source = Utility.ImageFromFile( imageInfo.GetFullFileName()))
-						CurrentImage = new Bitmap (source);
+						bitmap = new Bitmap (source);
 				}
 			}
 			else
 			{
 				string fullFileName = imageInfo.GetFullFileName();
 				using (Image source = Utility.ImageFromFile(fullFileName))
-					CurrentImage = new Bitmap(source);
+					bitmap = new Bitmap(source);
 			}
 
 			// Pixels of exactly this colour become transparent in the returned bitmap.
-			CurrentImage.MakeTransparent (Color.FromArgb(0x00000001));
+			bitmap.MakeTransparent (Color.FromArgb(0x00000001));
 
 			if (setCurrent)
 				SetCurrentImage (imageInfo);
 
-			return CurrentImage;
+			return bitmap;
 		}
 
 		protected ImageInfo GetImageInfo (int i)

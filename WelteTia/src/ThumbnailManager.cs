@@ -101,21 +101,21 @@ namespace WelteTia
 
 		private void ReloadThumbnails()
 		{
-			bool hq					= true;
+			bool openOrigin			= true;
 
 			ImageInfo prevInfo	    = imageFileManager.GetPreviousFile();
 
-			Thumbnails[0].Image     = imageFileManager.LoadImageFromFile(hq, prevInfo, false);
+			Thumbnails[0].Image     = imageFileManager.LoadImageFromFile(openOrigin, prevInfo, false);
 			AddInfo(Thumbnails[0], prevInfo);
 
 			ImageInfo center        = imageFileManager.GetCurrentImage();
 
-			Thumbnails[1].Image     = imageFileManager.LoadImageFromFile(hq, center, false);
+			Thumbnails[1].Image     = imageFileManager.LoadImageFromFile(openOrigin, center, false);
 			AddInfo(Thumbnails[1], center);
 
 			ImageInfo nextInfo	    = imageFileManager.GetNextFile();
 
-			Thumbnails[2].Image     = imageFileManager.LoadImageFromFile(hq, nextInfo, false);
+			Thumbnails[2].Image     = imageFileManager.LoadImageFromFile(openOrigin, nextInfo, false);
 
 			AddInfo(Thumbnails[2], nextInfo);
 		}
