@@ -32,9 +32,6 @@ namespace WelteTia
 		}
 		public SpecialForm(Bitmap bitmap)
 		{
-			components = null;
-			isFirst = true;
-            toBlock = true;
 			InitializeComponent();
 			// Runs after InitializeComponent so the bitmap's size replaces the designer's 292 by
 			// 266.
