@@ -36,7 +36,7 @@ namespace WelteTia
 
 		private System.ComponentModel.Container components = null;
 
-		public ColoursForm() : base(new Bitmap(Utility.LoadStream("WelteTia.Graphic.Palette.Palette.res")))
+		public ColoursForm() : base(new Bitmap(Utility.LoadStream(GetDefaultPaletteName())))
 		{
 			// Required designer code 
 			InitializeComponent();
@@ -161,7 +161,7 @@ namespace WelteTia
 			if(DefaultImageLoaded != true)
 			{
 				this.BackgroundImage.Dispose();
-				this.BackgroundImage = new Bitmap(Utility.LoadStream("WelteTia.Graphic.Palette.Palette" + GetFileExtension()));
+				this.BackgroundImage = new Bitmap(Utility.LoadStream(GetDefaultPaletteName()));
 				// The cursor depends on the drag state, so leaving the palette while the button is
 				// held keeps the dragging cursor.
 				if (this.IsDragging)
