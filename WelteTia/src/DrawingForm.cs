@@ -45,19 +45,19 @@ namespace WelteTia
 		{ 
 			set
 			{
-				string FileName = string.Empty;
+				string buttonName = string.Empty;
 				
 				if ( value == true )
 				{
-					FileName += "Save";
+					buttonName += "Save";
 				}
 				else
 				{
-					FileName += "DontSave";
+					buttonName += "DontSave";
 				}
 
 				store = value;
-				SetupButtonImages( StoreButton, FileName );
+				SetupButtonImages( StoreButton, buttonName );
 			}
 			
 			get
